@@ -321,8 +321,7 @@ public readonly partial struct Email : IEquatable<Email>
         // The TLD is checked separately from ordinary labels.
         if (isLast)
         {
-            // Uses the literal 2, which equals MinTopLevelLabelLength.
-            if (label.Length < 2)
+            if (label.Length < MinTopLevelLabelLength)
                 return false;
 
             // Letters only, so the TLD can hold neither digits nor a hyphen.
