@@ -55,11 +55,9 @@ public readonly partial struct CountryCode : IEquatable<CountryCode>
         // The length is now exactly 3, so the loop bound is safe.
         for (var i = 0; i < Length; i++)
         {
-            // Only ASCII 'A'-'Z' is accepted below; digits and other scripts fail.
-            char c = code[i];
-
+            // Only ASCII 'A'-'Z' is accepted; digits and other scripts fail.
             // The check is for letters only; it is not matched against any list of assigned codes.
-            if (c is < 'A' or > 'Z')
+            if (code[i] is < 'A' or > 'Z')
                 return Result.Failure<CountryCode>(Errors.CountryCode.Invalid);
         }
 

@@ -148,9 +148,7 @@ public readonly partial struct Email : IEquatable<Email>
 
         for (int i = 0; i < email.Length; i++)
         {
-            char current = email[i];
-
-            if (current != '@')
+            if (email[i] != '@')
                 continue;
 
             // Повторное вхождение '@' запрещено.
