@@ -3,7 +3,7 @@ using SYRENO.Primitives.Results;
 namespace SYRENO.Types.Codes
 
 {
-    #region Erros
+    #region Errors
     /// <summary>
     /// Коды ошибок при валидации объектов
     /// </summary>

@@ -85,7 +85,7 @@ public readonly partial struct UtcDateTime : IComparable<UtcDateTime>, IComparab
     /// </summary>
     public static bool operator >=(UtcDateTime left, UtcDateTime right) => left.CompareTo(right) >=  0;
     #endregion
-    #region ICompareble
+    #region IComparable
     /// <summary>
     /// Сравнивает текущее значение даты-времени с другим значением и
     /// возвращает целое число, которое указывает, расположен ли текущий экземпляр перед объектом,
